@@ -101,6 +101,16 @@ namespace UnityEngine
         {
             return Math.Abs(f);
         }
+
+        public static float Min(float a, float b)
+        {
+            return Math.Min(a, b);
+        }
+
+        public static float Clamp(float value, float min, float max)
+        {
+            return Math.Min(Math.Max(value, min), max);
+        }
     }
 
     public static class Random
