@@ -197,7 +197,8 @@ namespace UnityEngine
             return component;
         }
 
-        internal IEnumerable<Component> Components()
+        // The stand-in's own: what the host reads to print the screen.
+        public IEnumerable<Component> Components()
         {
             return components;
         }
