@@ -685,9 +685,9 @@ public class GameLogic : MonoBehaviour
         GameObject playerText = GameObject.Find("Canvas").transform.Find("goal").Find("img_goal").Find("num").gameObject;
 
         // The label is only rewritten when the value has changed, so a number animation is not
-        // restarted needlessly. int.Parse throws if a label holds non-numeric text. The max-money
-        // label written below is such text.
-        if (money != int.Parse(moneyText.GetComponent<Text>().text))        //不相等才修改，这样便於动画显示
+        // restarted needlessly. The max-money label written below is not a number.
+        int shownMoney;
+        if (!int.TryParse(moneyText.GetComponent<Text>().text, out shownMoney) || money != shownMoney)        //不相等才修改，这样便於动画显示
         {
             moneyText.GetComponent<Text>().text = money.ToString();
 
@@ -923,9 +923,10 @@ public class GameLogic : MonoBehaviour
         // skipped entirely once the home device is owned.
         if (time[2] == GameDefine.monthlyDate[0] && time[3] == GameDefine.monthlyDate[1] && time[4] == GameDefine.monthlyDate[2])
         {
-            // Rent varies randomly by plus or minus 10 percent. It is always deducted, and the
-            // notice appears only when money stays non-negative.
+            // Rent varies randomly by plus or minus 10 percent. It is always deducted. Money below 0
+            // after it gives a warning, and the game fails when it was below 0 already.
             int cost = (int)(GameDefine.monthlyCost * UnityEngine.Random.Range(0.9f, 1.1f));
+            bool unpaid = GameData.Player.Money < 0;
             GameData.SetMoney(-cost);
 
             if (GameData.Player.Money >= 0)
@@ -933,6 +934,10 @@ public class GameLogic : MonoBehaviour
                 string msg2 =LanguageBase.GetString(462)+ cost.ToString() + LanguageBase.GetString(463);
                 ShowSystemTip2(msg2);
             }
+            else if (unpaid)
+                gameover.OpenWindow(LanguageBase.GetString(460) + GameData.Player.TotalEarning.ToString());
+            else
+                ShowSystemTip2(LanguageBase.GetString(461));
 
             UpdateTopInfo();
         }
@@ -1626,6 +1631,7 @@ public class GameLogic : MonoBehaviour
             UpdateTime();
             Awarding();
             UpdateBtn_Share();
+            CheckActiveNewGameUI();
             DeviceWorking();
             CheckDoingMsg();
         }
