@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: the player loop. This class is the stand-in's own, not Unity's API.
 // The host drives it: each frame runs Awake and Start for new scripts, Update for scripts on active
-// objects, the tweens, the animators' finished one-shots and the Invoke calls that are due, then the
-// Destroys and a requested scene load at the frame's end.
+// objects, the tweens, the animators' finished one-shots and the Invoke calls that are due, Awake and
+// Start for scripts that became active on the way, then the Destroys and a requested scene load.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -82,6 +82,7 @@ namespace UnityEngine
                 if (due.due <= time + 0.0001f && invokes.Remove(due) && Alive(due.behaviour))
                     Send(due.behaviour, due.method);
             }
+            WakeScripts();
             Input.EndFrame();
             foreach (GameObject gameObject in toDestroy.ToArray())
             {
@@ -113,25 +114,31 @@ namespace UnityEngine
             WakeScripts();
         }
 
-        // Awake for scripts whose object is active, then Start for those not started yet.
+        // Awake for scripts whose object is active, then Start for those not started yet, again
+        // while that activates more.
         static void WakeScripts()
         {
-            for (int i = 0; i < scripts.Count; i++)
+            bool woke = true;
+            while (woke)
             {
-                Script script = scripts[i];
-                if (!script.awoken && Alive(script.behaviour) && script.behaviour.gameObject.activeInHierarchy)
+                woke = false;
+                for (int i = 0; i < scripts.Count; i++)
                 {
-                    script.awoken = true;
-                    Send(script.behaviour, "Awake");
+                    Script script = scripts[i];
+                    if (!script.awoken && Alive(script.behaviour) && script.behaviour.gameObject.activeInHierarchy)
+                    {
+                        script.awoken = woke = true;
+                        Send(script.behaviour, "Awake");
+                    }
                 }
-            }
-            for (int i = 0; i < scripts.Count; i++)
-            {
-                Script script = scripts[i];
-                if (script.awoken && !script.started && Alive(script.behaviour) && script.behaviour.enabled && script.behaviour.gameObject.activeInHierarchy)
+                for (int i = 0; i < scripts.Count; i++)
                 {
-                    script.started = true;
-                    Send(script.behaviour, "Start");
+                    Script script = scripts[i];
+                    if (script.awoken && !script.started && Alive(script.behaviour) && script.behaviour.enabled && script.behaviour.gameObject.activeInHierarchy)
+                    {
+                        script.started = woke = true;
+                        Send(script.behaviour, "Start");
+                    }
                 }
             }
         }
