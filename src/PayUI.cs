@@ -37,6 +37,7 @@ public class PayUI : MonoBehaviour {
     {
         InitExchange();
         UpdateExchange(0);
+        UpdateMoney();
     }
 
     public void InitExchange()

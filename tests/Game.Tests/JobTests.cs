@@ -286,6 +286,7 @@ public class JobTests : Play
         Run("call PayUI.OpenWindow", "wait 0.2", "set Canvas/pay/window/img_back/exchange/Slider 20", "call PayUI.Exchange");
         Assert.Equal(0, GameData.Player.Exp);
         Assert.Equal(money + 10 * GameDefine.StartExpExchangeMoney * 4, GameData.Player.Money);
+        Assert.Equal(GameData.Player.Money.ToString(), Text("Canvas/pay/window/img_back/exchange/money/num"));
     }
 
     [Fact]
