@@ -28,7 +28,6 @@ namespace cn.sharesdk.unity3d
         public string title;
         public string imageUrl;
         public string url;
-        public int shareType;
 
         public void SetTitle(string title)
         {
@@ -47,7 +46,6 @@ namespace cn.sharesdk.unity3d
 
         public void SetShareType(int shareType)
         {
-            this.shareType = shareType;
         }
     }
 

@@ -6,10 +6,7 @@ namespace Together
 {
     public enum TGPayingUser
     {
-        TGNonPayingUser,
-        TGSmallPaymentUser,
-        TGMediumPaymentUser,
-        TGBigPaymentUser
+        TGMediumPaymentUser
     }
 
     public static class TGSDK

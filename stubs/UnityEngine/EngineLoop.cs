@@ -47,15 +47,6 @@ namespace UnityEngine
             sceneToLoad = name;
         }
 
-        // Runs frames of the given length until the given time of play has passed.
-        public static void Run(float seconds, float frame)
-        {
-            for (float passed = 0; passed < seconds - frame / 2; passed += frame)
-            {
-                Frame(frame);
-            }
-        }
-
         public static void Frame(float deltaTime)
         {
             Time.deltaTime = deltaTime;

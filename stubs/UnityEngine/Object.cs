@@ -267,16 +267,6 @@ namespace UnityEngine
             get { return parentValue; }
         }
 
-        public int childCount
-        {
-            get { return children.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
-
         // Gives the named child, or the child at an "a/b" path; what the scene lacks is created there.
         public Transform Find(string path)
         {

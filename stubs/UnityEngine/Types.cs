@@ -270,11 +270,9 @@ namespace UnityEngine
 
     public class Sprite
     {
-        public Texture2D texture;
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture };
+            return new Sprite();
         }
     }
 
@@ -292,13 +290,11 @@ namespace UnityEngine
         public Sprite sprite;
     }
 
+    // Nothing is drawn here.
     public class CanvasRenderer : Component
     {
-        Texture texture;
-
         public void SetTexture(Texture texture)
         {
-            this.texture = texture;
         }
     }
 
