@@ -284,6 +284,8 @@ public static class Program
                 line += " \"" + ((Text)component).text.Replace("\n", "\\n") + "\"";
             else if (component is Slider)
                 line += " value=" + ((Slider)component).value.ToString("0.###", CultureInfo.InvariantCulture);
+            else if (component is AudioSource && ((AudioSource)component).mute)
+                line += " muted";
             else if (component is Image && ((Image)component).color.ToString() != new Color(1, 1, 1, 1).ToString())
                 line += " colour=" + ((Image)component).color;
             else if (component is Animator)

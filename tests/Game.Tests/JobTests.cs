@@ -170,8 +170,7 @@ public class JobTests : Play
         Assert.True(GameData.Player.Money > money);
         Assert.Equal(GameData.GetGameEarnings(1).ToString(), Text("Canvas/SellingInfo/Money/Text"));
         Assert.Equal(GameData.GetGameEarnings(1), GameData.Player.Record[0]);
-        int days = GameLogicDays();
-        PlayerPrefsX.SetIntArray("Game1GameEarningIncrease", new int[days + 1]);
+        PlayerPrefsX.SetIntArray("Game1GameEarningIncrease", new int[DaysOnSale(1) + 1]);
         int supporters = GameData.Player.MainPlayer;
         Run("wait 6");
         Assert.Single(GameData.Player.cur_SellingGame);
@@ -179,11 +178,11 @@ public class JobTests : Play
         Assert.True(GameData.Player.MainPlayer >= supporters + GameData.GetGameMainPlayer(1));
     }
 
-    // The days the first title has been on sale, as GameLogic counts them.
-    static int GameLogicDays()
+    // The days a title has been on sale, as GameLogic counts them.
+    static int DaysOnSale(int id)
     {
         int[] now = GameData.World.Time;
-        int[] published = GameData.GamePublishTime(1);
+        int[] published = GameData.GamePublishTime(id);
         return (now[0] - published[0]) * 480 + (now[1] - published[1]) * 40 + (now[2] - published[2]) * 10 + now[3] - published[3];
     }
 
