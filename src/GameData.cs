@@ -190,6 +190,7 @@ public class GameData : MonoBehaviour
         Player.curProgress = 0;
         CheckAchieve(2, type);
         CheckAchieve(3, devType);
+        Save();
     }
 
     //时间走一格：每天 oneDayTime / perWorldTime 格，每周10天，每月4周，每年12月
@@ -665,8 +666,8 @@ public class GameData : MonoBehaviour
             SetMainPlayer(GameConfig.Achievement.MainPlayer[i]);
             string msg = string.Format(LanguageBase.GetString(473), LanguageBase.GetString(GameConfig.Achievement.Name[i]));
             GameObject.Find("Canvas").transform.Find("newsTip").gameObject.GetComponent<NewsTip>().Msg(msg, 2, GameConfig.Achievement.MainPlayer[i]);
-            GameLogic.UpdateUIAchieve();
         }
+        GameLogic.UpdateUIAchieve();
     }
 
     static int GetAchieveCur(int id)

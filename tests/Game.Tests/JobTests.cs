@@ -56,6 +56,25 @@ public class JobTests : Play
     }
 
     [Fact]
+    public void Continue_AfterPublishingAndClosingHoldsNoTitleInTheMaking()
+    {
+        string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        PlayerPrefs.file = file;
+        Studio();
+        MakeAndPublish();
+        int exp = GameData.Player.Exp;
+        PlayerPrefs.Save();
+        GameData.Player = new GameData.PlayerData();
+        Program.Start();
+        File.Delete(file);
+        Run("wait 3", "call Menu.ButtonClick_EnterGame", "wait 3");
+        Assert.False(Active("Canvas/devFinish"));
+        Assert.Equal(-1, GameData.Player.cur_GameId);
+        Assert.Equal(exp, GameData.Player.Exp);
+        Assert.Equal(new int[] { 0, 1 }, GameData.Player.cur_SellingGame.ToArray());
+    }
+
+    [Fact]
     public void Restart_SixPressesWipeTheSaveButKeepLanguageAndSound()
     {
         Studio();
@@ -337,6 +356,8 @@ public class JobTests : Play
         Assert.Equal(1, GameData.Player.AchieveFinish[10]);
         Assert.True(Printed(string.Format(LanguageBase.GetString(473), LanguageBase.GetString(GameConfig.Achievement.Name[10]))));
         Assert.True(GameData.Player.MainPlayer >= GameConfig.Achievement.MainPlayer[10]);
+        Run("wait 20");
+        Assert.Equal(0, GameData.Player.AchieveFinish[GameConfig.Achievement.UIshow[0]]);
         Assert.Equal(GameData.GetAchieveDescAndCur(GameConfig.Achievement.UIshow[0]), Text("Canvas/btn_achieve/achieve"));
         Run("call AchieveMent.OpenWindow");
         string row = "Canvas/achievement" + Grid + "#10";
