@@ -50,7 +50,7 @@ public static class Program
         switch (words[0])
         {
             case "wait":
-                for (float passed = 0; passed < float.Parse(rest, CultureInfo.InvariantCulture) - FrameTime / 2; passed += FrameTime)
+                for (int frames = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / FrameTime); frames > 0; frames--)
                     Frame();
                 break;
             case "call":

@@ -193,12 +193,15 @@ public static class Scenes
         Template(canvas.Find("upgradeBackType/window/scroll_back/grid"), "back", "Button");
         Template(canvas.Find("upgradeBackType/window/scroll_type/grid"), "type", "Button");
 
-        game.gameObject.AddComponent<PayUI>().UI_Pay = Window(canvas, "pay");
+        PayUI payUI = game.gameObject.AddComponent<PayUI>();
+        payUI.UI_Pay = Window(canvas, "pay");
+        canvas.Find("pay/window/img_back/exchange/Slider").GetComponent<Slider>().onValueChanged.AddListener(value => payUI.OnExchange());
         GameList gameList = game.gameObject.AddComponent<GameList>();
         gameList.UI_gamelist = Window(canvas, "gameList");
         Template(canvas.Find("gameList/window/scroll/grid"), "game");
         Template(canvas.Find("gameList/window/scroll_all/grid"), "game");
         Off(canvas.Find("gameList/window/gameinfo"));
+        Says(canvas, "gameList/window/Tip", 407);
         MarketGameList marketList = game.gameObject.AddComponent<MarketGameList>();
         marketList.UI_gamelist = Window(canvas, "marketList");
         Off(Template(canvas.Find("marketList/window/scroll/grid"), "game").Find("btn_share"));

@@ -17,9 +17,26 @@ namespace UnityEngine.UI
         public Color color = new Color(1f, 1f, 1f, 1f);
     }
 
-    // The value is kept between minValue and maxValue.
+    // The value is kept between minValue and maxValue; each change of it calls onValueChanged.
     public class Slider : Behaviour
     {
+        public class SliderEvent
+        {
+            List<Action<float>> listeners = new List<Action<float>>();
+
+            public void AddListener(Action<float> call)
+            {
+                listeners.Add(call);
+            }
+
+            public void Invoke(float value)
+            {
+                foreach (Action<float> call in listeners)
+                    call(value);
+            }
+        }
+
+        public SliderEvent onValueChanged = new SliderEvent();
         float min;
         float max = 1f;
         float current;
@@ -39,7 +56,13 @@ namespace UnityEngine.UI
         public float value
         {
             get { return current; }
-            set { current = Math.Min(Math.Max(value, min), max); }
+            set
+            {
+                float before = current;
+                current = Math.Min(Math.Max(value, min), max);
+                if (current != before)
+                    onValueChanged.Invoke(current);
+            }
         }
     }
 

@@ -301,7 +301,10 @@ public class JobTests : Play
         GameData.Player.Exp = 10;
         GameData.World.Time[0] = 3;
         int money = GameData.Player.Money;
-        Run("call PayUI.OpenWindow", "wait 0.2", "set Canvas/pay/window/img_back/exchange/Slider 20", "call PayUI.Exchange");
+        Run("call PayUI.OpenWindow", "wait 0.2", "set Canvas/pay/window/img_back/exchange/Slider 20");
+        Assert.Equal("10", Text("Canvas/pay/window/img_back/exchange/exp/change"));
+        Assert.Equal((10 * GameDefine.StartExpExchangeMoney * 4).ToString(), Text("Canvas/pay/window/img_back/exchange/money/change"));
+        Run("call PayUI.Exchange");
         Assert.Equal(0, GameData.Player.Exp);
         Assert.Equal(money + 10 * GameDefine.StartExpExchangeMoney * 4, GameData.Player.Money);
         Assert.Equal(GameData.Player.Money.ToString(), Text("Canvas/pay/window/img_back/exchange/money/num"));
