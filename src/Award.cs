@@ -67,14 +67,14 @@ public class Award : MonoBehaviour
             UI_award.Find("window").Find("img_back").Find("btn_view").Find("Text").gameObject.GetComponent<Text>().text = LanguageBase.GetString(488);
         }
         // Same viewAd switch as OpenWindow, reapplied every frame, so finishing an ad swaps view
-        // for get without reopening the window.
-        if (GameLogic.viewAd)
+        // for get without reopening the window. With ads removed both stay hidden.
+        if (GameLogic.viewAd && !GameLogic.IsADRemoved())
         {
             UI_award.Find("window").Find("img_back").Find("btn_get").gameObject.SetActive(true);
             UI_award.Find("window").Find("img_back").Find("btn_view").gameObject.SetActive(false);
             UI_award.Find("window").Find("txt_tip").gameObject.SetActive(false);
         }
-        else
+        else if (!GameLogic.IsADRemoved())
         {
             UI_award.Find("window").Find("img_back").Find("btn_get").gameObject.SetActive(false);
             UI_award.Find("window").Find("img_back").Find("btn_view").gameObject.SetActive(true);

@@ -55,7 +55,7 @@ public class BuyDevice : MonoBehaviour
             i_type.gameObject.SetActive(true);
         }
         Invoke("Btn_back", GameDefine.window_delay);
-		// Hidden while the window is open; Remove shows it again, CloseWindow does not touch it.
+		// Hidden while the window is open; Remove and CloseWindow show it again.
 		GameObject.Find ("Canvas").transform.Find("mobile").gameObject.SetActive(false);
     }
     void Btn_back()
@@ -78,6 +78,7 @@ public class BuyDevice : MonoBehaviour
         }
         
         UI_buyDevice.Find("btn_back").gameObject.SetActive(false);
+        GameObject.Find("Canvas").transform.Find("mobile").gameObject.SetActive(true);
     }
 	public void Remove()
 	{

@@ -219,9 +219,8 @@ public class GameLogic : MonoBehaviour
             add = add * (1 + GameData.GetSkillEffect(2) );
 
 
-        // The checks run from the last stage to the first, so one large step, such as the 1000
-        // from AccelerateDeving, jumps straight to finishing. The intermediate stage windows are
-        // skipped in that case.
+        // The checks run from the last stage to the first. A step, even the 1000 from
+        // AccelerateDeving, is smaller than a stage, so each stage's end and window comes in turn.
         if (add + GameData.Player.curProgress > GameDefine.progress_finish)                     //开发和美术结束
         {
             
@@ -575,11 +574,8 @@ public class GameLogic : MonoBehaviour
                 GameData.SetMainPlayer(GameData.GetGameMainPlayer(gameid));
                 PlayGetAni("player");
 
-                // After RemoveAt, the next game has moved into slot i. This decrement only happens
-                // when i is not near the end of the list, so the element shifted into i can be
-                // skipped on this pass.
-                if (i < GameData.Player.cur_SellingGame.Count - 1)
-                    i--;
+                // After RemoveAt, the next game has moved into slot i, so i is visited again.
+                i--;
             }
 
             // The earnings and player records are checked even for a game removed just above. The
@@ -801,7 +797,7 @@ public class GameLogic : MonoBehaviour
 
         if(!finish)
         {
-            for(int j=0;j<GameData.LeaveAchieveList.Count;j++)
+            for(int j=0;j<GameData.LeaveAchieveList.Count && !finish;j++)
             {
                 for(int k=0;k<GameData.LeaveAchieveList[j].Count;k++)
                 {
@@ -1002,9 +998,9 @@ public class GameLogic : MonoBehaviour
 
     void MarketReport()//市场调查，判断年度高热游戏类型
     {
-        // The integer Random.Range excludes its upper bound, so the last game type in
-        // GameType.Name is never picked.
-        GameData.World.yearHotGameType = UnityEngine.Random.Range(0, GameConfig.GameType.Name.Length - 1);
+        // The integer Random.Range excludes its upper bound, so any game type in GameType.Name
+        // can be picked.
+        GameData.World.yearHotGameType = UnityEngine.Random.Range(0, GameConfig.GameType.Name.Length);
 
         string msg = string.Format(LanguageBase.GetString(465), LanguageBase.GetString(GameConfig.GameType.Name[GameData.World.yearHotGameType]));
         NewsNotice(msg);

@@ -1056,7 +1056,7 @@ public class LanguageBase : MonoBehaviour {
 			"已閱",
 			"開發完畢",
 			"知道了",
-			"開發完畢",
+			"完成",
 			"發布",
 			"自己製作美術資源or選擇外包？",
 			"選擇哪種推廣方式？",
@@ -1319,7 +1319,7 @@ public class LanguageBase : MonoBehaviour {
 			"MASTER",
 			"KING",
 
-			"1",
+			"0",
 			"1",
 			"10",
 			"11",
@@ -2366,7 +2366,7 @@ public class LanguageBase : MonoBehaviour {
 
 			"楽しいゲームを30％増加",
 			"楽しいゲームを60％増加",
-			"楽しいゲームを70％増加",
+			"楽しいゲームを90％増加",
 
 			"楽しいゲームを135％増加",
 			"楽しいゲームを180％増加",

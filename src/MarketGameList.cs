@@ -77,6 +77,7 @@ public class MarketGameList : MonoBehaviour {
         }
 
         UI_gamelist.Find("btn_back").gameObject.SetActive(false);
+        GameObject.Find("Canvas").transform.Find("mobile").gameObject.SetActive(true);
     }
 
     /// <summary>

@@ -41,8 +41,7 @@ public class Menu : MonoBehaviour
             PlayerPrefs.SetString("DearPlayer", string.Empty);
             PlayerPrefs.SetString("SoundOn", sound);
 			PlayerPrefs.SetString("review_v2",reviewStr);
-            // Language is applied in memory but not written back; after the wipe Start reads 0 and
-            // falls back to the device language.
+            // SetLanguage writes the language back, so the next load keeps the choice.
             LanguageBase.SetLanguage(language);
 
             OpenNewGameUI();

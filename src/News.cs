@@ -54,5 +54,6 @@ public class News : MonoBehaviour {
         }
 
         UI_news.Find("btn_back").gameObject.SetActive(false);
+        GameObject.Find("Canvas").transform.Find("mobile").gameObject.SetActive(true);
     }
 }

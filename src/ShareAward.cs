@@ -37,13 +37,15 @@ public class ShareAward : MonoBehaviour {
     {
         UI_share.gameObject.SetActive(true);
 
-        // This calls the same Btn_back, which shows the award window's back button, not the share
-        // window's.
-        Invoke("Btn_back", GameDefine.window_delay);
+        Invoke("Btn_back_Share", GameDefine.window_delay);
     }
     private void Btn_back()
     {
         UI_award.Find("btn_back").gameObject.SetActive(true);
+    }
+    private void Btn_back_Share()
+    {
+        UI_share.Find("btn_back").gameObject.SetActive(true);
     }
 
 

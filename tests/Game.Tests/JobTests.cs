@@ -189,9 +189,16 @@ public class JobTests : Play
         Assert.True(GameData.Player.Money > money);
         Assert.Equal(GameData.GetGameEarnings(1).ToString(), Text("Canvas/SellingInfo/Money/Text"));
         Assert.Equal(GameData.GetGameEarnings(1), GameData.Player.Record[0]);
+        foreach (string curve in new string[] { "GamePlayerIncrease0", "GamePlayerIncrease1", "GamePlayerIncrease2", "GameEarningIncrease" })
+            PlayerPrefsX.SetIntArray("Game1" + curve, new int[1000]);
+        MakeAndPublish();
+        Assert.Equal(new int[] { 0, 1, 2 }, GameData.Player.cur_SellingGame.ToArray());
         PlayerPrefsX.SetIntArray("Game1GameEarningIncrease", new int[DaysOnSale(1) + 1]);
+        PlayerPrefsX.SetIntArray("Game2GameEarningIncrease", new int[DaysOnSale(2) + 1]);
         int supporters = GameData.Player.MainPlayer;
-        Run("wait 6");
+        int day = GameData.World.Time[3];
+        for (int frames = 0; frames < 100 && GameData.World.Time[3] == day; frames++)
+            Program.Frame();
         Assert.Single(GameData.Player.cur_SellingGame);
         Assert.False(Active("Canvas/SellingInfo"));
         Assert.True(GameData.Player.MainPlayer >= supporters + GameData.GetGameMainPlayer(1));
@@ -251,6 +258,8 @@ public class JobTests : Play
         Assert.Equal(1, GameData.Player.cur_GamePlatform[1]);
         Assert.True(Active("Scene/PC_2"));
         Assert.True(GameData.GetDevSpeed(0) > GameData.GetDevSpeed(1));
+        Run("call BuyDevice.CloseWindow");
+        Assert.True(Active("Canvas/mobile"));
         Run("wait 12");
         Assert.True(GameData.Player.Exp >= GameDefine.plantExp);
         int money = GameData.Player.Money;
@@ -337,6 +346,8 @@ public class JobTests : Play
         Assert.Equal(top.ToList().IndexOf(1) + 1 + "", Text(rows + "#1/order"));
         Run("call MarketGameList.OpenGameInfo " + rows + "#" + GameDefine.marketIDBase);
         Assert.Equal(LanguageBase.GetString(GameConfig.MarketGame.Company[0]), Text("Canvas/marketList/window/gameinfo/img_info/txt_company/Text"));
+        Run("call MarketGameList.CloseWindow");
+        Assert.True(Active("Canvas/mobile"));
     }
 
     [Fact]
@@ -349,6 +360,8 @@ public class JobTests : Play
         Assert.Equal("second", Text("Canvas/news" + Grid + "#" + last + "/Text"));
         Assert.True(Active("Canvas/news" + Grid + "#" + last + "/new"));
         Assert.False(Active("Canvas/news" + Grid + "#0/new"));
+        Run("call News.CloseWindow");
+        Assert.True(Active("Canvas/mobile"));
     }
 
     [Fact]
@@ -382,6 +395,10 @@ public class JobTests : Play
         Assert.Equal(GameDefine.awardExp, GameData.Player.Exp);
         Assert.Equal(GameDefine.awardTime, GameData.Player.AwardLeftTime);
         Assert.True(Printed(Words(468)));
+        PlayerPrefs.SetInt("removedAD", 998);
+        Run("call Award.OpenWindow", "wait 0.2");
+        Assert.False(Active("Canvas/award/window/img_back/btn_view"));
+        Assert.False(Active("Canvas/award/window/txt_tip"));
     }
 
     [Fact]
@@ -396,6 +413,8 @@ public class JobTests : Play
         Assert.Equal(GameDefine.shareAward, GameData.Player.Exp);
         Assert.False(Active("Canvas/btn_share"));
         Assert.True(Active("Canvas/btn_share_noaward"));
+        Run("call ShareAward.OpenWindow_Share", "wait 0.2");
+        Assert.True(Active("Canvas/share/btn_back"));
     }
 
     [Fact]
