@@ -4,8 +4,6 @@ using UnityEngine.UI;
 
 public class Share : MonoBehaviour
 {
-    private const int ShareTypeWebpage = 4;
-
     /// <summary>
     /// ShareSDK物体
     /// </summary>
@@ -57,7 +55,7 @@ public class Share : MonoBehaviour
             content.SetTitle(title1);
             content.SetImageUrl("http://share.example/images/invite.jpg"); 
             content.SetUrl("http://share.example/home");
-            content.SetShareType (ShareTypeWebpage);
+            content.SetShareType (cn.sharesdk.unity3d.ContentType.Webpage);
 
         }
 
@@ -66,14 +64,14 @@ public class Share : MonoBehaviour
             content.SetTitle (title1);
             content.SetImageUrl ("http://share.example/images/invite.jpg");
             content.SetUrl ("http://share.example/home");
-            content.SetShareType (ShareTypeWebpage);
+            content.SetShareType (cn.sharesdk.unity3d.ContentType.Webpage);
 
         }
         // Facebook content gets no title, unlike the WeChat branches.
         if (platformType == cn.sharesdk.unity3d.PlatformType.Facebook) {
             content.SetImageUrl("https://share.example/images/invite_fb.jpg"); 
             content.SetUrl("http://share.example/home");
-            content.SetShareType (ShareTypeWebpage);
+            content.SetShareType (cn.sharesdk.unity3d.ContentType.Webpage);
         }
 
         ssdk.ShareContent(platformType, content);
@@ -91,7 +89,7 @@ public class Share : MonoBehaviour
         content.SetTitle(title);
         content.SetImageUrl("http://share.example/images/game.jpg"); 
         content.SetUrl("http://share.example/home");
-        content.SetShareType (ShareTypeWebpage);
+        content.SetShareType (cn.sharesdk.unity3d.ContentType.Webpage);
         ssdk.ShareContent(platformType, content);
     }
     
@@ -111,7 +109,7 @@ public class Share : MonoBehaviour
         content.SetTitle(title);
         content.SetImageUrl("http://share.example/images/game.jpg"); 
         content.SetUrl("http://share.example/home");
-        content.SetShareType (ShareTypeWebpage);
+        content.SetShareType (cn.sharesdk.unity3d.ContentType.Webpage);
         ssdk.ShareContent(platformType, content);
     }
 

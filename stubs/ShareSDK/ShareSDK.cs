@@ -21,6 +21,11 @@ namespace cn.sharesdk.unity3d
         Cancel
     }
 
+    public class ContentType
+    {
+        public const int Webpage = 4;
+    }
+
     public delegate void ResultHandler(int reqID, ResponseState state, PlatformType type, Hashtable result);
 
     public class ShareContent
