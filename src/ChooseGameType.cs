@@ -105,8 +105,8 @@ public class ChooseGameType : MonoBehaviour
             chooseRoot.gameObject.SetActive(true);
             for (int i = 0; i < GameConfig.GameType.Name.Length; i++)
             {
-                Transform item_back = Instantiate(chooseRoot.Find("grid").Find("gametype"));
-                item_back.SetParent(chooseRoot.Find("grid"), false);
+                Transform item_gametype = Instantiate(chooseRoot.Find("grid").Find("gametype"));
+                item_gametype.SetParent(chooseRoot.Find("grid"), false);
 
                 int data = i;
                 string level = "Lv." + GameData.Player.GameTypeLevel[i].ToString();
@@ -115,17 +115,17 @@ public class ChooseGameType : MonoBehaviour
                 {
                     data = -1;
                     level = LanguageBase.GetString(494);
-                    item_back.gameObject.GetComponent<Image>().color = new Color(0.66f, 0.66f, 0.66f);
+                    item_gametype.gameObject.GetComponent<Image>().color = new Color(0.66f, 0.66f, 0.66f);
                 }
                 else
                 {
-                    item_back.gameObject.GetComponent<Image>().color = new Color(0.87f, 0.54f, 0.8f);
+                    item_gametype.gameObject.GetComponent<Image>().color = new Color(0.87f, 0.54f, 0.8f);
 
                 }
-                item_back.gameObject.GetComponent<OptionData>().ID = data;
-                item_back.Find("name").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameType.Name[i]);
-                item_back.Find("level").gameObject.GetComponent<Text>().text = level;
-                item_back.gameObject.SetActive(true);
+                item_gametype.gameObject.GetComponent<OptionData>().ID = data;
+                item_gametype.Find("name").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameType.Name[i]);
+                item_gametype.Find("level").gameObject.GetComponent<Text>().text = level;
+                item_gametype.gameObject.SetActive(true);
             }
         }
         else if (uiType == 3)
@@ -135,22 +135,22 @@ public class ChooseGameType : MonoBehaviour
             chooseRoot.gameObject.SetActive(true);
             for (int i = 0; i < GameConfig.GameDevType.Name.Length; i++)
             {
-                Transform item_back = Instantiate(chooseRoot.Find("grid").Find("devtype"));
-                item_back.SetParent(chooseRoot.Find("grid"), false);
+                Transform item_devtype = Instantiate(chooseRoot.Find("grid").Find("devtype"));
+                item_devtype.SetParent(chooseRoot.Find("grid"), false);
                 int data = i;
-                item_back.gameObject.GetComponent<OptionData>().ID = data;
-                item_back.Find("name").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameDevType.Name[i]);
-                item_back.Find("desc").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameDevType.Desc[i]);
+                item_devtype.gameObject.GetComponent<OptionData>().ID = data;
+                item_devtype.Find("name").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameDevType.Name[i]);
+                item_devtype.Find("desc").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameDevType.Desc[i]);
                 // Only styles 1 and 2 get their own tint; others keep the template colour.
                 if (i == 1)
                 {
-                    item_back.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 0.8f);
+                    item_devtype.gameObject.GetComponent<Image>().color = new Color(1f, 1f, 0.8f);
                 }
                 else if (i == 2)
                 {
-                    item_back.gameObject.GetComponent<Image>().color = new Color(0.48f, 0.93f, 0.93f);
+                    item_devtype.gameObject.GetComponent<Image>().color = new Color(0.48f, 0.93f, 0.93f);
                 }
-                item_back.gameObject.SetActive(true);
+                item_devtype.gameObject.SetActive(true);
             }
         }
         else if (uiType == 4)

@@ -344,11 +344,11 @@ public class GameData : MonoBehaviour
         bool hotBack = Player.cur_GameBack == World.curHotGameBack;
         bool hotType = Player.cur_GameType == World.curHotGameType;
         if (hotBack && hotType)
-            factor *= 1 + GameDefine.hotBackTypeFacor[1];
+            factor *= 1 + GameDefine.hotBackTypeFactor[1];
         else if (hotBack || hotType)
-            factor *= 1 + GameDefine.hotBackTypeFacor[0];
+            factor *= 1 + GameDefine.hotBackTypeFactor[0];
         if (Player.cur_GameType == World.yearHotGameType)
-            factor *= 1 + Random.Range(GameDefine.yearHotTypeFacor[0], GameDefine.yearHotTypeFacor[1]);
+            factor *= 1 + Random.Range(GameDefine.yearHotTypeFactor[0], GameDefine.yearHotTypeFactor[1]);
         foreach (int recommend in World.PlatformRecmmend)
         {
             if (recommend > 0)

@@ -145,8 +145,8 @@ public class GameDefine : MonoBehaviour
     public static string design_jindu = "ui/art/jindu1";  //进度条进度为设计时的颜色
     public static string dev_jindu = "ui/art/jindu"; //进度条进度为开发时的颜色
     public static float window_delay = 0.02f; //窗口跳出间隔。
-    public static float[] hotBackTypeFacor = new float[] { 0.3f, 1.0f };   //主机热销因子
-    public static float[] yearHotTypeFacor = new float[] { 0.5f, 2f };   //主机年度热销因子
+    public static float[] hotBackTypeFactor = new float[] { 0.3f, 1.0f };   //主机热销因子
+    public static float[] yearHotTypeFactor = new float[] { 0.5f, 2f };   //主机年度热销因子
 
     public static int maxYear = 20; //最大年
 

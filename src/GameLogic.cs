@@ -457,8 +457,8 @@ public class GameLogic : MonoBehaviour
         }
 
 
-        int add = GameConfig.AD.Cost[ADtype];
-        if (add > GameData.Player.Money)
+        int cost = GameConfig.AD.Cost[ADtype];
+        if (cost > GameData.Player.Money)
         {
             msg = LanguageBase.GetString(452);
             SysMsg(msg);
@@ -467,18 +467,18 @@ public class GameLogic : MonoBehaviour
 
         // A random factor in the configured range scales the ad's base player gain. The result is
         // then capped at the space left under maxADPlayer.
-        int addpaly =(int)( GameConfig.AD.Player[ADtype] * UnityEngine.Random.Range(GameConfig.AD.Rand[ADtype][0], GameConfig.AD.Rand[ADtype][1]));
+        int addPlayer =(int)( GameConfig.AD.Player[ADtype] * UnityEngine.Random.Range(GameConfig.AD.Rand[ADtype][0], GameConfig.AD.Rand[ADtype][1]));
         int limit = GameDefine.maxADPlayer - curADPlayer;
 
-        if(addpaly>limit)
+        if(addPlayer>limit)
         {
-            addpaly = limit;
+            addPlayer = limit;
         }
         // When the remaining room is at or below minAddADPlayer, the gain fills it exactly, so the
         // cap can always be reached.
         if(GameDefine.maxADPlayer - curADPlayer<= GameDefine.minAddADPlayer)
         {
-            addpaly = GameDefine.maxADPlayer - curADPlayer;
+            addPlayer = GameDefine.maxADPlayer - curADPlayer;
         }
 
         string limitstr = "";
@@ -497,15 +497,15 @@ public class GameLogic : MonoBehaviour
             return;
         }
 
-        GameData.SetMoney(-add);
-        GameData.SetADPlayer(gameid, addpaly+curADPlayer);
+        GameData.SetMoney(-cost);
+        GameData.SetADPlayer(gameid, addPlayer+curADPlayer);
 
         // The ad players are spread evenly over the remaining slots using integer division, so up
         // to left - 1 players are dropped. Example: 100 players over 3 slots gives 33 per slot.
         for (int i = 0; i < increase.Length; i++)
         {
             if (i >= timelong - 1)
-                increase[i] += addpaly / left;
+                increase[i] += addPlayer / left;
         }
         // This key must match the one GamePlayerIncrease0 reads, or the boosted curve is lost.
         PlayerPrefsX.SetIntArray("Game" + gameid.ToString() + "GamePlayerIncrease0", increase);
@@ -515,7 +515,7 @@ public class GameLogic : MonoBehaviour
         GameObject obj = GameObject.Find("Canvas").transform.Find("chooseAD").gameObject;
         obj.GetComponent<chooseAD>().CloseWindow();
 
-        string desc =LanguageBase.GetString(457) + addpaly.ToString() + limitstr;
+        string desc =LanguageBase.GetString(457) + addPlayer.ToString() + limitstr;
         ShowSystemTip(desc);
     }
 
@@ -1156,7 +1156,7 @@ public class GameLogic : MonoBehaviour
     }
 
 
-    void Timeing(bool start)   //天色
+    void Timing(bool start)   //天色
     {
         if(start)
         {
@@ -1575,7 +1575,7 @@ public class GameLogic : MonoBehaviour
 
       
 
-        Timeing(true);
+        Timing(true);
         
         // These are delayed briefly, presumably so other objects can finish their Start first.
         Invoke("InitDevColor", 0.05f);
@@ -1617,7 +1617,7 @@ public class GameLogic : MonoBehaviour
             timekeeping = 0;
             GameData.WorldTimeGo();
                              
-            Timeing(false);
+            Timing(false);
             WorldEvent();
             CheckMonthly();
             Deving();
