@@ -137,8 +137,7 @@ public class ChooseGameType : MonoBehaviour
             {
                 Transform item_devtype = Instantiate(chooseRoot.Find("grid").Find("devtype"));
                 item_devtype.SetParent(chooseRoot.Find("grid"), false);
-                int data = i;
-                item_devtype.gameObject.GetComponent<OptionData>().ID = data;
+                item_devtype.gameObject.GetComponent<OptionData>().ID = i;
                 item_devtype.Find("name").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameDevType.Name[i]);
                 item_devtype.Find("desc").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.GameDevType.Desc[i]);
                 // Only styles 1 and 2 get their own tint; others keep the template colour.

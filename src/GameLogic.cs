@@ -39,7 +39,7 @@ public class GameLogic : MonoBehaviour
 
     public static int OpenUICount = 0;
 
-    private int plantTime=10;
+    private int plantTime=GameDefine.plantPeriod;
     private float timekeeping;
 
 
@@ -481,8 +481,6 @@ public class GameLogic : MonoBehaviour
             addPlayer = GameDefine.maxADPlayer - curADPlayer;
         }
 
-        string limitstr = "";
-
         int[] publishtime = GameData.GamePublishTime(gameid);
         int timelong = GetTimeLong(publishtime);
 
@@ -515,7 +513,7 @@ public class GameLogic : MonoBehaviour
         GameObject obj = GameObject.Find("Canvas").transform.Find("chooseAD").gameObject;
         obj.GetComponent<chooseAD>().CloseWindow();
 
-        string desc =LanguageBase.GetString(457) + addPlayer.ToString() + limitstr;
+        string desc =LanguageBase.GetString(457) + addPlayer.ToString();
         ShowSystemTip(desc);
     }
 
@@ -663,7 +661,7 @@ public class GameLogic : MonoBehaviour
         TopInfo.Find("Time").Find("year").gameObject.GetComponent<Text>().text= GameData.World.Time[0].ToString();
         TopInfo.Find("Time").Find("month").gameObject.GetComponent<Text>().text = GameData.World.Time[1].ToString();
         TopInfo.Find("Time").Find("week").gameObject.GetComponent<Text>().text = GameData.World.Time[2].ToString();
-        float slidervalue =(float)((GameData.World.Time[3] - 1) * GameDefine.oneDayTime + GameData.World.Time[4]) / GameDefine.oneWeekTime;
+        float slidervalue =((GameData.World.Time[3] - 1) * GameDefine.oneDayTime + GameData.World.Time[4]) / GameDefine.oneWeekTime;
 
         TopInfo.Find("Slider").gameObject.GetComponent<Slider>().value = slidervalue; 
 
@@ -710,7 +708,7 @@ public class GameLogic : MonoBehaviour
         // There are three goal bars: 0 to 1000, 1000 to 10000, and 10000 to 1000000 players.
         // Example: 5500 players gives 1, 0.5 and a negative value. Only values above 1 are
         // clamped.
-        float amount = (float)GameData.Player.MainPlayer;
+        float amount = GameData.Player.MainPlayer;
         float[] progress = new float[3];
         progress[0] = amount / 1000;
         progress[1] = (amount - 1000) / 9000;
@@ -1403,13 +1401,8 @@ public class GameLogic : MonoBehaviour
         bool bo = false;
         if (ShareAwardLeft())
         {
-            int timesnow = GetShareTimes();
-            if (timesnow > GameDefine.shareAwardTimes)
-                timesnow = GameDefine.shareAwardTimes;
-
             // Sharing can be claimed while the share count is greater than the number of rewards
-            // already taken, which is shareAwardTimes minus the rewards left. timesnow is computed
-            // but not used in this test.
+            // already taken, which is shareAwardTimes minus the rewards left.
             if (GetShareTimes() - (GameDefine.shareAwardTimes - GetShareAwardLeft()) > 0)
             {
                 bo = true;
