@@ -15,25 +15,25 @@ public class ChooseArt : MonoBehaviour
     public void OpenWindow()
     {
         GameLogic.WorldTimePause();
-        foreach (Transform transform in UI_chooseArt.Find("img_back"))
+        foreach (Transform art in UI_chooseArt.Find("img_back"))
         {
             // A child of img_back whose name is not an integer makes int.Parse throw and stops the
             // refresh.
-            int index = int.Parse(transform.name);
+            int index = int.Parse(art.name);
             if (index == 0)
             {
-                transform.Find("Text").gameObject.GetComponent<Text>().text = LanguageBase.GetString(492);
+                art.Find("Text").gameObject.GetComponent<Text>().text = LanguageBase.GetString(492);
                 // The skill effect is scaled by ten and truncated, so an effect of 0.35 shows as
                 // "Lv.3".
-                transform.Find("level").gameObject.GetComponent<Text>().text = "Lv." + ((int)(GameData.GetSkillEffect(3) * 10)).ToString();
-                transform.Find("cost").gameObject.GetComponent<Text>().text = "0";
+                art.Find("level").gameObject.GetComponent<Text>().text = "Lv." + ((int)(GameData.GetSkillEffect(3) * 10)).ToString();
+                art.Find("cost").gameObject.GetComponent<Text>().text = "0";
             }
             else
             {
-                transform.Find("Text").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.Art.Name[index - 1]);
+                art.Find("Text").gameObject.GetComponent<Text>().text = LanguageBase.GetString(GameConfig.Art.Name[index - 1]);
                 // The effect is divided by ten and truncated before display, so 25 shows as 2.
-                transform.Find("level").gameObject.GetComponent<Text>().text = GameConfig.Art.Desc[index - 1] + ((int)(GameConfig.Art.Effect[index - 1] / 10)).ToString();
-                transform.Find("cost").gameObject.GetComponent<Text>().text = GameConfig.Art.Cost[index - 1].ToString();
+                art.Find("level").gameObject.GetComponent<Text>().text = GameConfig.Art.Desc[index - 1] + (GameConfig.Art.Effect[index - 1] / 10).ToString();
+                art.Find("cost").gameObject.GetComponent<Text>().text = GameConfig.Art.Cost[index - 1].ToString();
             }
         }
         UI_chooseArt.gameObject.SetActive(true);

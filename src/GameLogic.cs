@@ -365,7 +365,7 @@ public class GameLogic : MonoBehaviour
     }
     float GetCurSliderProgress()
     {
-        float total, gap, curpro;
+        float total, curpro;
         // Returns progress within the current stage as a value from 0 to 1. Example: with
         // progress_1 = 100 and progress_2 = 300, a progress of 200 gives (200 - 100) / 200 = 0.5.
         if (GameData.Player.curProgress < GameDefine.progress_1)
@@ -1398,17 +1398,17 @@ public class GameLogic : MonoBehaviour
     }
     public static bool CanGetShareAward()
     {
-        bool bo = false;
+        bool canGet = false;
         if (ShareAwardLeft())
         {
             // Sharing can be claimed while the share count is greater than the number of rewards
             // already taken, which is shareAwardTimes minus the rewards left.
             if (GetShareTimes() - (GameDefine.shareAwardTimes - GetShareAwardLeft()) > 0)
             {
-                bo = true;
+                canGet = true;
             }
         }
-        return bo;
+        return canGet;
 
     }
     public static bool ShareAwardLeft()
